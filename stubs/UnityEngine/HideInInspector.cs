@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.HideInInspector.
+namespace UnityEngine;
+
+[AttributeUsage(AttributeTargets.Field)]
+public class HideInInspector : Attribute
+{
+}

@@ -1,0 +1,9 @@
+// Stand-in for TextMeshPro's TextMeshProUGUI.
+using UnityEngine;
+
+namespace TMPro;
+
+public class TextMeshProUGUI : MonoBehaviour
+{
+    public string text = string.Empty;
+}
