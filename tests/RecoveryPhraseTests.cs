@@ -14,7 +14,9 @@ public class RecoveryPhraseTests
     public void FirstRunShowsTwelveWordsAndRedisplayShowsFreshOnes()
     {
         using var host = new HostProcess();
-        var first = Words(host.Run());
+        var start = host.Run();
+        Assert.Contains("screen 540x960", start);
+        var first = Words(start);
         Assert.Equal(12, first.Length);
         var second = Words(host.Run("click goToVerifyBtn", "click redisplayBtn"));
         Assert.Equal(12, second.Length);
