@@ -30,8 +30,6 @@ public static class GameScene
         player.ShawDow = shadow.transform;
         var gameManager = Add<GameManager>("GameManager");
         Set(gameManager, "player", player);
-        // WAIT is the default, so the switch to WAIT in Start only fires from another stage.
-        Set(gameManager, "currGameStage", GameStage.RESTART);
 
         var ground = Add<BoxCollider2D>("ground");
         ground.gameObject.tag = "groundside";

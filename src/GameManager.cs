@@ -70,18 +70,21 @@ public class GameManager : MonoBehaviour
 
     void Start ()
     {
-        // Entering WAIT from the default WAIT value would not fire, because it is the first enum
-        // member. OnGameStageChanged only runs when the stage differs.
-        gameStage = GameStage.WAIT;
+        // WAIT is also the field's default value, so the setter would see no change: fire it directly.
+        currGameStage = GameStage.WAIT;
+        OnGameStageChange(currGameStage);
     }
 
     private void Update()
     {
-        // A right mouse click wipes every saved value, including coins, purchases and high score.
+#if UNITY_EDITOR
+        // In the editor only, a right mouse click wipes every saved value, including coins, purchases
+        // and high score.
         if (Input.GetMouseButtonDown(1))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
     }
 
     private void OnGameStageChanged(GameStage stage)

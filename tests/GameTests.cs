@@ -143,12 +143,12 @@ public class GameTests
     }
 
     [Fact]
-    public void RightClickWipesTheSavedValues()
+    public void RightClickKeepsTheSavedValues()
     {
         using var host = new HostProcess(Confirmed + ",\"coin\":\"100\"");
         host.Run("tap 10 10 right");
-        Assert.Null(host.Saved("coin"));
-        Assert.Null(host.Saved("Mnemonic"));
+        Assert.Equal("100", host.Saved("coin"));
+        Assert.Equal(Phrase, host.Saved("Mnemonic"));
     }
 
     [Fact]
