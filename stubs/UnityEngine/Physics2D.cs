@@ -9,7 +9,7 @@ public static class Physics2D
 
     public static void Simulate(float step)
     {
-        var live = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
+        var live = Engine.LiveComponents();
         var colliders = live.OfType<Collider2D>().ToList();
         s_contacts.RemoveWhere(p => !colliders.Contains(p.Item1) || !colliders.Contains(p.Item2));
         foreach (var body in live.OfType<Rigidbody2D>())
