@@ -81,11 +81,11 @@ public class BezierEffectScript : EffectScript
         {
             // The control point is the start plus the offset, so the arc bulges out from where the
             // effect starts.
-            transform.position = CalculateCubicBezierPoint(delta, fromData.position, fromData.position + topOfBeizer, toData.position);
+            transform.position = CalculateQuadraticBezierPoint(delta, fromData.position, fromData.position + topOfBeizer, toData.position);
         }
         else
         {
-            transform.localPosition = CalculateCubicBezierPoint(delta, fromData.position, fromData.position + topOfBeizer, toData.position);
+            transform.localPosition = CalculateQuadraticBezierPoint(delta, fromData.position, fromData.position + topOfBeizer, toData.position);
         }
     }
 
@@ -93,7 +93,7 @@ public class BezierEffectScript : EffectScript
     /// The weights u², 2ut and t² always sum to 1. For example, t = 0.5 gives 0.25·p0 + 0.5·p1 +
     /// 0.25·p2.
     /// </summary>
-    private Vector3 CalculateCubicBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
+    private Vector3 CalculateQuadraticBezierPoint(float t, Vector3 p0, Vector3 p1, Vector3 p2)
     {
         float u = 1 - t;
         float tt = t * t;
