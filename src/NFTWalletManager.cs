@@ -125,12 +125,12 @@ public class NFTWalletManager : MonoBehaviour
         RefreshBalance().Subscribe();
 	}
 
-	private void MintNFT_ButtonCall(string slotName)
+	private void MintNFT_ButtonCall(string spriteName)
     {
         // Minting is skipped unless the last refreshed balance is positive.
         if ( balance <= 0 )
             return;
-        var id = int.Parse( slotName.Replace( "ball_", string.Empty ) );
+        var id = int.Parse( spriteName.Replace( "ball_", string.Empty ) );
         loadingPopup.SetActive(true);
         // This runs mint, then owned-item refresh, then balance refresh, one after another. The
         // loading popup is hidden on completion or on error.
