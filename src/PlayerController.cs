@@ -21,9 +21,9 @@ public class PlayerController : MonoBehaviour
     /// Top-left corner of the view in world space, used as the reference point for shadow scaling.
     /// </summary>
     Vector3 TopScreenPos => new Vector3(Camera.main.ScreenToWorldPoint(Vector3.zero).x, Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y, 0);
-    float leftScreenPos => new Vector2(Camera.main.ScreenToWorldPoint(Vector2.zero).x, 0).x;
+    float leftScreenPos => Camera.main.ScreenToWorldPoint(Vector2.zero).x;
 
-    float rightScreenPos => new Vector2(Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0)).x, 0).x;
+    float rightScreenPos => Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0)).x;
 
     private void Start()
     {
@@ -174,7 +174,7 @@ public class PlayerController : MonoBehaviour
             // Scale is the ball's distance to the top corner over the shadow's distance, so it is
             // below 1 while the ball is high and nears 1 as the ball drops toward the ground line.
             var scaleValue = top / medium;
-            ShawDow.transform.localScale = scaleValue * Vector3.one;
+            ShawDow.localScale = scaleValue * Vector3.one;
         }
         else
         {

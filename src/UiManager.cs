@@ -104,7 +104,6 @@ public class UiManager : MonoBehaviour
 
     private void ShopBallIconSet()
     {
-        var ball = shopBallContent.transform.GetComponentsInChildren<Transform>();
         // Counts are fixed at 27 balls and 4 maps; the sprite and price arrays must be at least
         // that long.
         for (int i = 0; i < 27; i++)
