@@ -19,9 +19,9 @@ public class LevelManager : MonoBehaviour
 
     void SetBasketPos()
     {
-        // The window 0.3 to 0.7 gives (int)(4 / 0.4), so about 10 rows. Rows step by 0.025, which
+        // The window 0.3 to 0.7 gives (int)(stepPerUnit / 0.4), so about 10 rows. Rows step by 0.025, which
         // puts heights from 30% up to about 52.5% of the screen.
-        int step = (int)(4 / (endRate - startRate));
+        int step = (int)(stepPerUnit / (endRate - startRate));
         for (int i = 0; i < step; i++)
         {
             // rateStep is a field, so a second call would continue from the last height and not
