@@ -19,8 +19,8 @@ public class LevelManager : MonoBehaviour
 
     void SetBasketPos()
     {
-        // The window 0.3 to 0.7 gives (int)(stepPerUnit / 0.4), so about 10 rows. Rows step by 0.025, which
-        // puts heights from 30% up to about 52.5% of the screen.
+        // The window 0.3 to 0.7 gives (int)(stepPerUnit / 0.4), so about 10 rows. Rows step by
+        // 0.025, which puts heights from 30% up to about 52.5% of the screen.
         int step = (int)(stepPerUnit / (endRate - startRate));
         for (int i = 0; i < step; i++)
         {
